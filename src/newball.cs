@@ -8,10 +8,9 @@ public class newball : MonoBehaviour
 	/// </summary>
 	public System.Object Token;
 	/// <summary>
-	/// Static prefab that every ball is cloned from; it must be set before Start runs, or
-	/// Instantiate fails.
+	/// Prefab that every ball is cloned from, set in the inspector.
 	/// </summary>
-	public static Rigidbody tempbasketball;
+	public Rigidbody tempbasketball;
 	
 	public Transform playerpos;
 	public Transform[] pos;
