@@ -149,21 +149,21 @@ public class newball : MonoBehaviour
 		}
 	}
 	
-	IEnumerator Makeball2(object pos)
+	IEnumerator Makeball2(Transform pos)
 	{
 		yield return new WaitForSeconds(1);
 		{
-			// No new ball is made here; the old reference is reparented, yet destroyball may
-			// already have destroyed it.
+			ball2=Instantiate(tempbasketball,pos.position,pos.rotation)as Rigidbody;
 			ball2.transform.parent=b2parent;
 			cancontrol2 = true;
 		}
 	}
 	
-	IEnumerator Makeball3(object pos)
+	IEnumerator Makeball3(Transform pos)
 	{
 		yield return new WaitForSeconds(1);
 		{
+			ball3=Instantiate(tempbasketball,pos.position,pos.rotation)as Rigidbody;
 			ball3.transform.parent = b3parent;
 			
 			cancontrol3 = true;

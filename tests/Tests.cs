@@ -66,6 +66,16 @@ public class Tests
 		Assert.Equal(3, Count(output, "player1 plays fire"));
 	}
 
+	[Fact]
+	public void PlayersTwoAndThreeShootAgainWithANewBall()
+	{
+		var output = Run("load game", "press B", "release B", "press C", "release C", "wait 1.5", "press B", "release B", "press C", "release C", "wait 1.5");
+		Assert.Equal(2, Count(output, "player2 plays fire"));
+		Assert.Equal(2, Count(output, "player3 plays fire"));
+		Assert.Equal(3, Count(output, "basketball(Clone) made at (0, 1, 0)"));
+		Assert.Equal(3, Count(output, "basketball(Clone) made at (2, 1, 0)"));
+	}
+
 	static string[] Shown(string output, string name) => Regex.Matches(output, name + " shows (.*)").Select(m => m.Groups[1].Value).ToArray();
 
 	[Fact]
