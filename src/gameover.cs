@@ -9,10 +9,10 @@ public class gameover : MonoBehaviour {
 	{
 		// The button labels are blank; the textures drawn below serve as their visible faces.
 		if(GUI.Button(new Rect(120,380,80,80)," "))
-		{Application.Quit();}
+		{Application.LoadLevel(1);}
 
 		if(GUI.Button(new Rect(280,250,80,80)," "))
-			 {Application.LoadLevel(1);}
+			 {Application.Quit();}
 		
 		GUI.DrawTexture(new Rect(50,350,250,150),playagain,ScaleMode.ScaleToFit,true,1.0F);		
 		GUI.DrawTexture(new Rect(200,230,250,150),exit,ScaleMode.ScaleToFit,true,1.0F);

@@ -40,6 +40,13 @@ public class Tests
 	}
 
 	[Fact]
+	public void GameOverPlaysAgainOrQuits()
+	{
+		Assert.EndsWith("scene gameover\nscene game\n", Run("load gameover", "click 160 420"));
+		Assert.EndsWith("scene gameover\nquit\n", Run("load gameover", "click 320 290"));
+	}
+
+	[Fact]
 	public void LevelCompleteQuitsOrOpensMainMenu()
 	{
 		Assert.EndsWith("quit\n", Run("load levelcomplete", "click 180 260"));
