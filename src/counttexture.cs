@@ -19,7 +19,6 @@ public class counttexture : MonoBehaviour {
 		IEnumerator count()
 		{
 
-		bool x = true;
 		yield return new WaitForSeconds(1);
 		print ("flag="+throughhoop.flag);
 			// flag counts balls fired, from 0 to 3, and the icon shows the balls left.
@@ -35,7 +34,7 @@ public class counttexture : MonoBehaviour {
 			{
 				guiTexture.texture = ball1;
 			}
-		else if(throughhoop.flag == 0 && throughhoop.isstart == x)
+		else if(throughhoop.flag == 0 && throughhoop.isstart)
 		{
 			guiTexture.texture=ball4;
 		}

@@ -63,9 +63,8 @@ public class newball : MonoBehaviour
 	void Update ()
 	{
 
-	bool x=true;
 		// count stops the aim branch from repeating every frame until a shot clears it.
-		if (button.isaim==x && cancontrol1 && count==0)
+		if (button.isaim && cancontrol1 && count==0)
 		{
 		
 			button.cnt=1;
@@ -81,7 +80,7 @@ public class newball : MonoBehaviour
 			pointer3.active=false;
 		
 		}
-		else if(button.isfire==x && cancontrol1)
+		else if(button.isfire && cancontrol1)
 		{
 			
 			count=0;
