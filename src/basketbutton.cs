@@ -21,9 +21,9 @@ public class basketbutton : MonoBehaviour
 		}
 		// A new coroutine starts every frame, so both flags reset about 0.01 seconds after being
 		// set.
-		StartCoroutine(test());
+		StartCoroutine(clearflags());
 	}
-	IEnumerator test()
+	IEnumerator clearflags()
 	{
 		yield return new WaitForSeconds(.01f);
 		isaim=false;
