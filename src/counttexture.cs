@@ -12,7 +12,7 @@ public class counttexture : MonoBehaviour {
 		// Update is called once per frame
 		void Update () 
 		{
-		// Starts one coroutine per frame, so the texture shown follows flag as it stood one second
+		// Starts one coroutine per frame, so the texture shown follows shots as it stood one second
 		// earlier.
 		StartCoroutine(count());
 		}
@@ -20,25 +20,25 @@ public class counttexture : MonoBehaviour {
 		{
 
 		yield return new WaitForSeconds(1);
-		print ("flag="+throughhoop.flag);
-			// flag counts balls fired, from 0 to 3, and the icon shows the balls left.
-			if(throughhoop.flag == 1)
+		print ("shots="+throughhoop.shots);
+			// shots counts the balls fired, from 0 to 3, and the icon shows the balls left.
+			if(throughhoop.shots == 1)
 			{
 				guiTexture.texture = ball3;
 			}
-		else if(throughhoop.flag == 2)
+		else if(throughhoop.shots == 2)
 		{
 			guiTexture.texture = ball2;
 		}
-		else if(throughhoop.flag == 3)
+		else if(throughhoop.shots == 3)
 			{
 				guiTexture.texture = ball1;
 			}
-		else if(throughhoop.flag == 0 && throughhoop.isstart)
+		else if(throughhoop.shots == 0 && throughhoop.isstart)
 		{
 			guiTexture.texture=ball4;
 		}
-		else if(throughhoop.flag == 0)
+		else if(throughhoop.shots == 0)
 		{
 	    		guiTexture.texture=ball4;
 		}

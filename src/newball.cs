@@ -85,8 +85,8 @@ public class newball : MonoBehaviour
 			
 			count=0;
 			button.cnt = 0;
-			// Each shot adds one to flag, and counttexture uses it to show the remaining balls.
-			throughhoop.flag++;
+			// Each shot adds one to shots, and counttexture uses it to show the remaining balls.
+			throughhoop.shots++;
 			button.isfire = false;
 			player1.animation.PlayQueued("fire");
 			// Unparenting lets the ball fly free of the player's hand before it gains gravity and

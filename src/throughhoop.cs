@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class throughhoop : MonoBehaviour
 {
-	public static int flag = 0;
+	public static int shots = 0;
 	public static bool isstart = true;
 
 	// Statics outlive a scene, so each round starts counting its shots from 0.
 	void Start ()
 	{
-		flag = 0;
+		shots = 0;
 		isstart = true;
 	}
 
